@@ -16,8 +16,7 @@ public class JShowDirection : MonoBehaviour {
 		if (dir.sqrMagnitude < 0.1){
 			return;
 		}
-		// Taking out the car's rotation keeps the arrow's world heading pointed at the target even
-		// though it turns with the car.
-		transform.rotation = Quaternion.LookRotation(-dir)*Quaternion.Inverse(car.transform.rotation);
+		// A world rotation, so the arrow points at the target whichever way the car turns.
+		transform.rotation = Quaternion.LookRotation(-dir);
 	}
 }

@@ -186,6 +186,7 @@ public class finishCollision : MonoBehaviour
 
             }
 
+            runTimer = false;
             ((finishedScreen)Camera.mainCamera.GetComponent<finishedScreen>()).goster = true;
             //reklam bitirme finish
             StartApp.StartAppWrapper.showAd();
@@ -203,6 +204,7 @@ public class finishCollision : MonoBehaviour
         //sudan gidince bitirme
 	    if(collider.gameObject.tag == "water")
 		{
+            runTimer = false;
             ((crashedScreen)Camera.mainCamera.GetComponent<crashedScreen>()).enabled = true;
             
 		}
@@ -215,6 +217,7 @@ public class finishCollision : MonoBehaviour
         {
             //polis arb hareketi sıfırlama
             arabahiz.hi = Vector3.zero;
+            runTimer = false;
             ((crashedScreen)Camera.mainCamera.GetComponent<crashedScreen>()).enabled = true;
          //reklam crash
             StartApp.StartAppWrapper.showAd();        

@@ -84,12 +84,13 @@ public class GameTests
     [Fact]
     public void FinishSavesTheUnlockShowsTheScoreAndGoesOn()
     {
-        var o = Play("load scene1", "touch Coin1", "touch Coin2", "touch finishCollider", "show", "tap 570 510",
+        var o = Play("load scene1", "touch Coin1", "touch Coin2", "touch finishCollider", "wait 81", "show", "tap 570 510",
             "touch finishCollider", "tap 390 510");
         Assert.Contains("PlayerPrefs saved coinScore=50, sahne2=1\nStartApp showAd\n", o);
         Assert.Contains("Score : 50\nlabel score (400, 280, 64, 64) HighScore : 0\n", o);
         Assert.Contains("scene scene2\nPlayerPrefs saved coinScore=50, sahne2=1, sahne3=1\n", o);
         Assert.EndsWith("scene mainMenu\n", o);
+        Assert.DoesNotContain("timeoutScreen on", o);
     }
 
     [Fact]
@@ -109,18 +110,19 @@ public class GameTests
     [Fact]
     public void WaterOrTheCopCarCrashesAndHittingTheCopCarStopsIt()
     {
-        var o = Play("load scene1", "wait 0.1", "touch Water", "tap 390 340", "wait 4", "hit CopCar", "show", "wait 2", "show", "tap 580 340");
+        var o = Play("load scene1", "wait 0.1", "touch Water", "wait 81", "tap 390 340", "wait 4", "hit CopCar", "show", "wait 81", "show", "tap 580 340");
         Assert.Contains("Main Camera crashedScreen on\nscene scene1\n", o);
         Assert.Contains("Main Camera crashedScreen on\nStartApp showAd\n", o);
         Assert.Equal(2, o.Split("cop car at (10, 0, 20)\n").Length - 1);
         Assert.EndsWith("scene mainMenu\n", o);
+        Assert.DoesNotContain("timeoutScreen on", o);
     }
 
     [Fact]
     public void ArrowPointsFlatWithoutTheCarsTurnAndKeepsItWhenTooClose()
     {
         var o = Play("load scene1", "drive 0 50 90", "show", "drive 0 100 0", "show");
-        Assert.Equal(3, o.Split("arrow points (1, 0, 0)\n").Length);
+        Assert.Equal(3, o.Split("arrow points (0, 0, -1)\n").Length);
     }
 
     [Fact]
