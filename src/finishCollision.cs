@@ -159,7 +159,7 @@ public class finishCollision : MonoBehaviour
 		outOfTime = true;
 		setTimer = true;
 		runTimer = false; //stop the main timer
-       ((timeoutScreen)(Camera.mainCamera).GetComponent<timeoutScreen>()).enabled=true;
+       Camera.mainCamera.GetComponent<timeoutScreen>().enabled=true;
 //reklam time is over
         StartApp.StartAppWrapper.showAd();
 	}
@@ -187,7 +187,7 @@ public class finishCollision : MonoBehaviour
             }
 
             runTimer = false;
-            ((finishedScreen)Camera.mainCamera.GetComponent<finishedScreen>()).goster = true;
+            Camera.mainCamera.GetComponent<finishedScreen>().goster = true;
             //reklam bitirme finish
             StartApp.StartAppWrapper.showAd();
 		}
@@ -205,7 +205,7 @@ public class finishCollision : MonoBehaviour
 	    if(collider.gameObject.tag == "water")
 		{
             runTimer = false;
-            ((crashedScreen)Camera.mainCamera.GetComponent<crashedScreen>()).enabled = true;
+            Camera.mainCamera.GetComponent<crashedScreen>().enabled = true;
             
 		}
 	}
@@ -218,7 +218,7 @@ public class finishCollision : MonoBehaviour
             //polis arb hareketi sıfırlama
             arabahiz.hi = Vector3.zero;
             runTimer = false;
-            ((crashedScreen)Camera.mainCamera.GetComponent<crashedScreen>()).enabled = true;
+            Camera.mainCamera.GetComponent<crashedScreen>().enabled = true;
          //reklam crash
             StartApp.StartAppWrapper.showAd();        
         }
